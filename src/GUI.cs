@@ -213,7 +213,7 @@ public class GUI : MonoBehaviour
     {
         shopCoin.text = " " + DB.Instance.TotalCoins.ToString();
         // The unlockAt2 check comes first so the higher tier wins. Reaching it also implies
-        // unlockAt1, yet only birdbought[7] is set in this branch.
+        // unlockAt1, so both birdbought[6] and birdbought[7] are set in this branch.
         if(DB.Instance.BestScore >=vars.unlockAt2)
         {
             Gameovertext.SetActive(true);
@@ -221,6 +221,7 @@ public class GUI : MonoBehaviour
             reachImage.enabled = false;
             // This write and save repeat on every frame that this screen is open and the condition
             // holds.
+            DB.Instance.birdbought[6] = 1;
             DB.Instance.birdbought[7] = 1;
             DB.Instance.SaveData();
         }else if (DB.Instance.BestScore >= vars.unlockAt1)
