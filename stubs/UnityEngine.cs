@@ -431,6 +431,7 @@ namespace UnityEngine
             {
                 destroying.Remove(dying);
                 objects.Remove(dying.gameObject);
+                dying.gameObject.transform.parent?.children.Remove(dying.gameObject.transform);
             }
             keysDown.Clear();
             if (levelToLoad is int level)
