@@ -42,7 +42,7 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type)
         {
-            return Engine.objects.Where(g => g.activeSelf).Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null);
+            return Engine.Active().Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null);
         }
     }
 
@@ -442,7 +442,7 @@ namespace UnityEngine
             }
         }
 
-        internal static IEnumerable<GameObject> Active() { return objects.Where(g => g.activeSelf).ToList(); }
+        internal static IEnumerable<GameObject> Active() { return objects.Where(g => g.activeSelf); }
 
         internal static void Resume(MonoBehaviour owner, IEnumerator routine)
         {
