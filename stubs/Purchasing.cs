@@ -38,7 +38,6 @@ namespace UnityEngine.Purchasing
     public class ProductDefinition
     {
         public string id;
-        public ProductType type;
     }
 
     public class Product
@@ -67,7 +66,7 @@ namespace UnityEngine.Purchasing
 
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
-            products.all.Add(new Product { definition = new ProductDefinition { id = id, type = type } });
+            products.all.Add(new Product { definition = new ProductDefinition { id = id } });
             return this;
         }
     }
