@@ -136,7 +136,7 @@ public class PlayService : MonoBehaviour {
     }
     public void OnUnlockAchievment3()
     {
-        string achievmentID = "CgkIy7eXxL0MEAIQDw";
+        string achievmentID = "CgkIy7eXxL0MEAIQBA";
         if (Social.localUser.authenticated)
         {
             Social.ReportProgress(achievmentID, 100.0f, (bool success) =>

@@ -58,6 +58,9 @@ public class MenuTests
         Engine.Frame();
         Assert.True(GameObject.Find("Moon").GetComponent<SpriteRenderer>().enabled);
         Assert.Equal(100.0, PlayGamesPlatform.Instance.achievements["CgkIy7eXxL0MEAIQAw"]);
+        Game.Gui.score = 100;
+        Engine.Frame();
+        Assert.Equal(100.0, PlayGamesPlatform.Instance.achievements["CgkIy7eXxL0MEAIQBA"]);
     }
 
     [Fact]
