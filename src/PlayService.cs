@@ -63,13 +63,12 @@ public class PlayService : MonoBehaviour {
     {
         if (Social.localUser.authenticated)
         {
-            Social.ShowLeaderboardUI();
+            ((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI(leaderboard);
         }
         else
         {
         }
 
-        ((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI(leaderboard);
     }
     #endregion
     #region Score

@@ -20,7 +20,6 @@ namespace UnityEngine.SocialPlatforms
         void ReportScore(long score, string board, Action<bool> callback);
         void ReportProgress(string achievementID, double progress, Action<bool> callback);
         void ShowAchievementsUI();
-        void ShowLeaderboardUI();
     }
 }
 
@@ -36,8 +35,6 @@ namespace UnityEngine
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback) { Active.ReportProgress(achievementID, progress, callback); }
 
         public static void ShowAchievementsUI() { Active.ShowAchievementsUI(); }
-
-        public static void ShowLeaderboardUI() { Active.ShowLeaderboardUI(); }
     }
 }
 
@@ -88,8 +85,6 @@ namespace GooglePlayGames
         }
 
         public void ShowAchievementsUI() { Show("achievements"); }
-
-        public void ShowLeaderboardUI() { Show("leaderboards"); }
 
         public void ShowLeaderboardUI(string board) { Show("leaderboard " + board); }
 
