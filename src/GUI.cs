@@ -72,8 +72,6 @@ public class GUI : MonoBehaviour
 		vars = Resources.Load("manager") as managerVars;
 		
 	}
-	private int n;
-
 	//Button GameObjects
 	public GameObject NoAdsButton;
 	public GameObject PlayButton;
@@ -155,7 +153,7 @@ public class GUI : MonoBehaviour
             clouds.GetComponent<MeshRenderer>().material.SetTextureOffset("_MainTex", new Vector2(offset, 0));
 			// Called every frame while score is 30 or more, so an achievement call repeats for as
 			// long as score stays exactly on one of its values.
-			Achievements3to9();
+			Achievements2to9();
         }else if (score >10 && score <30)
         {
             background1.SetActive(false);
@@ -634,7 +632,7 @@ public class GUI : MonoBehaviour
         Application.OpenURL("http://seltedex.example/appsandgames/");
     }
     //Unlock The Achievements
-    void Achievements3to9()
+    void Achievements2to9()
 	{
 		if (score == 50) 
 		{
@@ -678,7 +676,7 @@ public class GUI : MonoBehaviour
 		}
 	}
 
-    int a = 0;
+    int ownedBirds = 0;
     /// <summary>
     /// Counts the owned entries in birdbought and checks the count against the ownership
     /// achievements.
@@ -687,13 +685,13 @@ public class GUI : MonoBehaviour
     {
 
         // Reset first because the field persists between calls.
-        a = 0;
+        ownedBirds = 0;
 
         for (int i = 0; i < DB.Instance.birdbought.Count; i++)
         {
             if (DB.Instance.birdbought[i] == 1)
             {
-                a++;
+                ownedBirds++;
             }  
         }
         Achievements16to18();
@@ -702,15 +700,15 @@ public class GUI : MonoBehaviour
     void Achievements16to18()
     {
         // The checks use exact counts, so reaching 3 or 5 owned birds unlocks nothing new.
-        if (a == 2)
+        if (ownedBirds == 2)
         {
             PlayService.Instance.OnUnlockAchievment16();
         }
-        if (a == 4)
+        if (ownedBirds == 4)
         {
             PlayService.Instance.OnUnlockAchievment17();
         }
-        if (a == 6)
+        if (ownedBirds == 6)
         {
             PlayService.Instance.OnUnlockAchievment18();
         }
