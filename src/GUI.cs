@@ -322,9 +322,7 @@ public class GUI : MonoBehaviour
                     if (DB.Instance.TotalCoins >= vars.bird2Price)
                     {
                         DB.Instance.birdbought[1] = 1;
-                        // The amount taken here is written out literally, while the affordability
-                        // check above uses vars.bird2Price.
-                        DB.Instance.TotalCoins -= 250;
+                        DB.Instance.TotalCoins -= vars.bird2Price;
 						UnlockAchieve();
                     }
                     else
@@ -348,7 +346,7 @@ public class GUI : MonoBehaviour
                     if (DB.Instance.TotalCoins >= vars.bird3Price)
                     {
                         DB.Instance.birdbought[2] = 1;
-                        DB.Instance.TotalCoins -= 1000;
+                        DB.Instance.TotalCoins -= vars.bird3Price;
 						UnlockAchieve();
                     }
                     else
@@ -370,7 +368,7 @@ public class GUI : MonoBehaviour
                     if (DB.Instance.TotalCoins >= vars.bird4Price)
                     {
                         DB.Instance.birdbought[3] = 1;
-                        DB.Instance.TotalCoins -= 2500;
+                        DB.Instance.TotalCoins -= vars.bird4Price;
 						UnlockAchieve();
                     }
                     else
@@ -392,7 +390,7 @@ public class GUI : MonoBehaviour
                     if (DB.Instance.TotalCoins >= vars.bird5Price)
                     {
                         DB.Instance.birdbought[4] = 1;
-                        DB.Instance.TotalCoins -= 5000;
+                        DB.Instance.TotalCoins -= vars.bird5Price;
 						UnlockAchieve();
                     }
                     else
@@ -414,7 +412,7 @@ public class GUI : MonoBehaviour
                     if (DB.Instance.TotalCoins >= vars.bird6Price)
                     {
                         DB.Instance.birdbought[5] = 1;
-                        DB.Instance.TotalCoins -= 10000;
+                        DB.Instance.TotalCoins -= vars.bird6Price;
 						UnlockAchieve();
                     }
                     else
