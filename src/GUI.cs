@@ -608,9 +608,9 @@ public class GUI : MonoBehaviour
     public void OnStore()
     {
         // The store buttons are disabled so that repeated taps cannot stack several store prefabs.
-        storeMenu.GetComponent<Button>().interactable = false;
-        storeGameOver.GetComponent<Button>().interactable = false;
-        storeCharacters.GetComponent<Button>().interactable = false;
+        storeMenu.interactable = false;
+        storeGameOver.interactable = false;
+        storeCharacters.interactable = false;
         ClickAudio.GetComponent<AudioSource>().Play();
         GameObject storePrefab = Instantiate(Resources.Load("Prefabs/Store")) as GameObject;
         // Passing false keeps the prefab's own layout instead of its world position when it is
