@@ -7,11 +7,6 @@ public class SawMovement : MonoBehaviour
 
     private bool dirRight = true;
 
-    public SawMovement()
-    {
-       
-    }
-
   
     void Update()
     {
