@@ -149,8 +149,6 @@ public class Purchaser : MonoBehaviour, IStoreListener
     public void OnInitializeFailed(InitializationFailureReason error)
     {
     }
-     static Action<bool> np;
-
     public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args)
     {
         if (String.Equals(args.purchasedProduct.definition.id, StarterPackConsumable, StringComparison.Ordinal))
