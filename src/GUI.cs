@@ -60,8 +60,6 @@ public class GUI : MonoBehaviour
 
 	public managerVars vars;
 	
-	private GameObject Player;
-	
 	/// <summary>
 	/// Loads the shared settings asset here so that vars is ready before Start reads its sound
 	/// clips, prices and unlock floors.
